@@ -74,7 +74,12 @@ namespace MiniIMU
                 x = 0;
             } 
           
-            int count = Form1.pointx.Count;
+            double[] samples;
+            lock (Form1.pointx)
+            {
+                samples = Form1.pointx.ToArray();
+            }
+            int count = samples.Length;
             if (count>1)
             {
                 pointList = new Point[count];
@@ -87,7 +92,7 @@ namespace MiniIMU
                     p.X = x * width / (count-1);
                     // Readings are offsets around the centre line; a reading of 0 plots at height
                     // / 2.
-                    p.Y = (int)Form1.pointx[i] + height / 2;
+                    p.Y = (int)samples[i] + height / 2;
                     // Points are stored by slot x, not by sample index i, so the array order
                     // follows the scan direction.
                     pointList[x] = p;
@@ -100,11 +105,10 @@ namespace MiniIMU
                         x--;
                     }
                 }
-                // The sample list is cleared once plotted so the next frame shows only newer
-                // samples.
+                // The plotted samples are removed so the next frame shows only newer samples.
                 lock (Form1.pointx)
                 {
-                    Form1.pointx.Clear();
+                    Form1.pointx.RemoveRange(0, count);
                 }
                 
             }
@@ -113,13 +117,13 @@ namespace MiniIMU
             g.Clear(backColor);
             if (count>1)
             {
-                g.DrawLine(new Pen(Color.White),0, height / 2, width,height / 2);
+                g.DrawLine(Pens.White,0, height / 2, width,height / 2);
                 for (int i = 1; i < 4; i++)
                 {
-                    g.DrawLine(new Pen(Color.White), width / 4 * i, height, width/4*i, 0);
+                    g.DrawLine(Pens.White, width / 4 * i, height, width/4*i, 0);
                 }
                 g.SmoothingMode = SmoothingMode.AntiAlias;
-                g.DrawLines(new Pen(Color.White), pointList);
+                g.DrawLines(Pens.White, pointList);
                 // Keeps the last drawn points for the paused view; set only when a curve was
                 // drawn.
                 Form1.pointListstop = pointList;
