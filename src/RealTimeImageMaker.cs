@@ -61,25 +61,25 @@ namespace MiniIMU
         {
             
             currentImage = new Bitmap(width, height);
-            int x = 0;
-
-            if (Form1.Direction == 0 || Form1.Direction == 2)
-            {
-                // Directions 0 and 2 fill slots from the right, so the newest sample ends up at
-                // the left edge; direction 1 fills from the left.
-                x = Form1.pointx.Count - 1;
-            }
-            else if (Form1.Direction == 1)
-            {
-                x = 0;
-            } 
-          
             double[] samples;
             lock (Form1.pointx)
             {
                 samples = Form1.pointx.ToArray();
             }
             int count = samples.Length;
+            int x = 0;
+
+            if (Form1.Direction == 0 || Form1.Direction == 2)
+            {
+                // Directions 0 and 2 fill slots from the right, so the newest sample ends up at
+                // the left edge; direction 1 fills from the left.
+                x = count - 1;
+            }
+            else if (Form1.Direction == 1)
+            {
+                x = 0;
+            } 
+          
             if (count>1)
             {
                 pointList = new Point[count];
